@@ -452,7 +452,7 @@ namespace ImageManagerClient {
                     UInt64 outFileSizeBytes = 0;    // Number of bytes.
                     UInt64 outFreeSpaceBytes = 0;   // Number of bytes.
                     UInt64 outVolumeSizeBytes = 0;  // Number of bytes.
-                    this.imageManager.GetPolicyFileSpaceUsage( policy.policyGuid, ref outNumFiles, ref outFileSizeBytes, ref outFreeSpaceBytes, ref outVolumeSizeBytes );
+                    this.imageManager.GetPolicyFileSpaceUsage( policy.policyGuid, out outNumFiles, out outFileSizeBytes, out outFreeSpaceBytes, out outVolumeSizeBytes );
 
                     this.pieChart.Items[0].Weight = outFreeSpaceBytes;
                     this.pieChart.Items[1].Weight = outFileSizeBytes;
