@@ -182,7 +182,7 @@ namespace ImageManagerClient {
                 properties["name"] = Guid.NewGuid().ToString();                
                 properties["typeFilterLevel"] = TypeFilterLevel.Low; // sinkProvider2 is used for the Server side, but this is the client side.
                 TcpChannel channel = new TcpChannel( properties, sinkProvider, sinkProvider2 ); // the server sink provider is configured with 'TypeFilterLevel.Low'.
-                ChannelServices.RegisterChannel( channel, true );
+                ChannelServices.RegisterChannel( channel, Type.GetType( "Mono.Runtime" ) == null );
 
                 MarshalByRefObject factory = (MarshalByRefObject)RemotingServices.Connect( typeof( SybeVan.ImageManager.IImageManagerFactory ), server + "IImageManagerFactoryEndPoint" );
 
@@ -675,7 +675,6 @@ namespace ImageManagerClient {
             this.policiesListView.Columns.AddRange( new System.Windows.Forms.ColumnHeader[] {
                 this.pathColumnHeader,
                 this.collapseStartcolumnHeader,
-                this.collapseIntervalcolumnHeader,
                 this.keepDayscolumnHeader,
                 this.removeActioncolumnHeader} );
             resources.ApplyResources( this.policiesListView, "policiesListView" );
