@@ -73,10 +73,12 @@ namespace ImageManagerService {
             }
             // The volume is the mounted drive with the longest root that holds the path.
             DriveInfo volume = null;
+            string volumeRoot = "";
             foreach ( DriveInfo drive in DriveInfo.GetDrives() ) {
                 string root = drive.RootDirectory.FullName.TrimEnd( Path.DirectorySeparatorChar ) + Path.DirectorySeparatorChar;
-                if ( ( path + Path.DirectorySeparatorChar ).StartsWith( root ) && ( volume == null || root.Length > volume.RootDirectory.FullName.Length ) ) {
+                if ( ( path + Path.DirectorySeparatorChar ).StartsWith( root ) && root.Length > volumeRoot.Length ) {
                     volume = drive;
+                    volumeRoot = root;
                 }
             }
             totalVolumeFreeSpace = (ulong)volume.AvailableFreeSpace;
