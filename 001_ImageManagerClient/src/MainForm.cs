@@ -120,7 +120,7 @@ namespace ImageManagerClient {
             policiesTabControl.TabPages.RemoveAt( 1 );               
 
             try {
-                remotePort = Convert.ToUInt32( System.Configuration.ConfigurationSettings.AppSettings["Image Manager TCP Port"] );
+                remotePort = UInt32.Parse( System.Configuration.ConfigurationSettings.AppSettings["Image Manager TCP Port"] );
             } catch ( Exception ) { remotePort = 56765; }
         }
 
@@ -246,7 +246,7 @@ namespace ImageManagerClient {
                         this.imageManager = null;
                         throw ( new Exception() );
                     } // eo if ()
-                } catch ( Exception ) { }  // Keep going.
+                } catch ( Exception ) { this.imageManager = null; }  // Keep going.
 
 
                 if( this.imageManager != null ) {
@@ -510,7 +510,13 @@ namespace ImageManagerClient {
                         string log = this.imageManager.GetPolicyLog( policy.policyGuid, this.policyLogDateTimePicker.Value );
                         this.policyLogTextBox.Text = log;
                     } 
-                    catch ( Exception ) { }
+                    catch ( Exception ex ) {
+                        System.Windows.Forms.MessageBox.Show( this,
+                                                              ex.Message,
+                                                              this.Text,
+                                                              MessageBoxButtons.OK,
+                                                              MessageBoxIcon.Information );
+                    } // eo catch
                 } // eo if()
             } // eo if()
         } // eo buttonRetrieveLog_Click()
