@@ -132,7 +132,7 @@ namespace ImageManagerClient {
             try {
                 StringBuilder sbBuffer = new StringBuilder( 200 );
 
-                StrFormatByteSizeW( fileSize, sbBuffer, 200 );
+                StrFormatByteSizeW( fileSize, sbBuffer, sbBuffer.Capacity );
 
                 return sbBuffer.ToString();
             } catch ( Exception ) {
@@ -184,10 +184,9 @@ namespace ImageManagerClient {
                 TcpChannel channel = new TcpChannel( properties, sinkProvider, sinkProvider2 ); // the server sink provider is configured with 'TypeFilterLevel.Low'.
                 ChannelServices.RegisterChannel( channel, Type.GetType( "Mono.Runtime" ) == null );
 
-                MarshalByRefObject factory = (MarshalByRefObject)RemotingServices.Connect( typeof( SybeVan.ImageManager.IImageManagerFactory ), server + "IImageManagerFactoryEndPoint" );
+                this.imageManagerFactory = (SybeVan.ImageManager.IImageManagerFactory)RemotingServices.Connect( typeof( SybeVan.ImageManager.IImageManagerFactory ), server + "IImageManagerFactoryEndPoint" );
 
                 // Check for success
-                this.imageManagerFactory = factory as SybeVan.ImageManager.IImageManagerFactory;
                 if ( this.imageManagerFactory.TestConnection() == false ) {
                     this.imageManagerFactory = null;
                     this.imageManager = null;
@@ -196,7 +195,7 @@ namespace ImageManagerClient {
 
                 // Now get an IImageManager for the operations. We have to pass the
                 // password that the admin created this image manager connection with.
-                this.imageManager = (SybeVan.ImageManager.IImageManager)this.imageManagerFactory.CreateIImageManager( password );
+                this.imageManager = this.imageManagerFactory.CreateIImageManager( password );
 
                 // Check for success
                 if ( this.imageManager == null ) {
@@ -274,8 +273,7 @@ namespace ImageManagerClient {
 
                 // Refill the Policies list view with the current image manager policies.
                 // NOTE: A policy is attached to the item in the ListViewItem.Tag field.
-                SybeVan.ImageManager.ImageManagerPolicy[] imageManagerPolicies = null;
-                imageManagerPolicies = this.imageManager.GetPolicies();
+                SybeVan.ImageManager.ImageManagerPolicy[] imageManagerPolicies = this.imageManager.GetPolicies();
                 if ( imageManagerPolicies != null ) {
                     foreach ( SybeVan.ImageManager.ImageManagerPolicy imageManagerPolicy in imageManagerPolicies ) {
                         DateTime watchPathDateTime = System.DateTime.Today + imageManagerPolicy.dailyCollapseStart;
