@@ -170,18 +170,18 @@ namespace ImageManagerClient {
                 // Get a connection to the Factory port.
                 string server = "tcp://" + remoteHost + ":" + remotePort + "/";
 
-                BinaryClientFormatterSinkProvider sinkProvider = new BinaryClientFormatterSinkProvider();
+                BinaryClientFormatterSinkProvider clientSinkProvider = new BinaryClientFormatterSinkProvider();
 
                 //  Enable passing objects by reference
-                BinaryServerFormatterSinkProvider sinkProvider2 = new BinaryServerFormatterSinkProvider();
-                sinkProvider2.TypeFilterLevel = TypeFilterLevel.Low;
+                BinaryServerFormatterSinkProvider serverSinkProvider = new BinaryServerFormatterSinkProvider();
+                serverSinkProvider.TypeFilterLevel = TypeFilterLevel.Low;
 
                 // Make a channel
                 IDictionary properties = new Hashtable();
                 properties["port"] = 0;
                 properties["name"] = Guid.NewGuid().ToString();                
-                properties["typeFilterLevel"] = TypeFilterLevel.Low; // sinkProvider2 is used for the Server side, but this is the client side.
-                TcpChannel channel = new TcpChannel( properties, sinkProvider, sinkProvider2 ); // the server sink provider is configured with 'TypeFilterLevel.Low'.
+                properties["typeFilterLevel"] = TypeFilterLevel.Low; // serverSinkProvider is used for the Server side, but this is the client side.
+                TcpChannel channel = new TcpChannel( properties, clientSinkProvider, serverSinkProvider ); // the server sink provider is configured with 'TypeFilterLevel.Low'.
                 ChannelServices.RegisterChannel( channel, Type.GetType( "Mono.Runtime" ) == null );
 
                 this.imageManagerFactory = (SybeVan.ImageManager.IImageManagerFactory)RemotingServices.Connect( typeof( SybeVan.ImageManager.IImageManagerFactory ), server + "IImageManagerFactoryEndPoint" );
@@ -276,11 +276,11 @@ namespace ImageManagerClient {
                 SybeVan.ImageManager.ImageManagerPolicy[] imageManagerPolicies = this.imageManager.GetPolicies();
                 if ( imageManagerPolicies != null ) {
                     foreach ( SybeVan.ImageManager.ImageManagerPolicy imageManagerPolicy in imageManagerPolicies ) {
-                        DateTime watchPathDateTime = System.DateTime.Today + imageManagerPolicy.dailyCollapseStart;
+                        DateTime collapseStartDateTime = System.DateTime.Today + imageManagerPolicy.dailyCollapseStart;
 
                         string[] subItems = {
                                                 imageManagerPolicy.watchPath,
-                                                watchPathDateTime.ToString("h:mm:ss tt"),
+                                                collapseStartDateTime.ToString("h:mm:ss tt"),
                                                 string.Format("{0}, {1}, {2}", imageManagerPolicy.keepDays.ToString(), imageManagerPolicy.keepDaysCollapseDaily.ToString(), imageManagerPolicy.keepDaysCollapseWeekly.ToString()),
                                                 imageManagerPolicy.deleteFilesPolicy ? Properties.Resources.String_RemovePolicyDelete : Properties.Resources.String_RemovePolicyMove
                                             };
