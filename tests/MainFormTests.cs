@@ -93,7 +93,7 @@ namespace ImageManagerClient.Tests {
                 Ui.Row( main, path ).Selected = true;
                 Ui.Click( main, "deletePolicyToolStripMenuItem" );
                 Assert.IsNull( Ui.Row( main, path ) );
-                Assert.IsFalse( Array.Exists( Service.Manager.GetPolicies(), p => p.policyGuid == policy.policyGuid ) );
+                Assert.IsNull( OnService( policy.policyGuid ) );
             }
         }
 
